@@ -568,9 +568,9 @@ namespace Futbol
 
                             if (i < 2)
                             {
-                                listaPos = new List<Transform> { positions_F2[i], positions_F2[i + 1] };
+                                listaPos = new List<Transform> { positions_F3[i], positions_F3[i + 1] };
                                 i++;
-                                instance.Config(listaPos, _rot, positions_F2[i].localScale);
+                                instance.Config(listaPos, _rot, positions_F3[i].localScale);
                             }
                             else
                             {

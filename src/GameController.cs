@@ -36,7 +36,6 @@ public class GameController : MonoBehaviour {
                                         A7,B7,C7,D7,E7,F7,A8,B8,C8,D8,E8,F8}
     public enum Genre{Male,Female}
     private void Start() {
-        levelLoaded=ScenesController.levelToLoad;
         versionTMP.text=version;
         ConfigPortero();
 
