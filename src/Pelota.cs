@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,16 +22,7 @@ public class Pelota : MonoBehaviour
     }
 
     public void AnimeBall(Vector3 _position,bool _isGoal){
-        StartCoroutine(MoveBall(_position));
-    }
-
-    IEnumerator MoveBall(Vector3 _position){
-        Vector3 from=transform.position;
-        for(float t=0;t<tiempoAnimacion;t+=Time.deltaTime){
-            transform.position=Vector3.Lerp(from,_position,t/tiempoAnimacion);
-            yield return null;
-        }
-        transform.position=_position;
+        StartCoroutine(Animacion.Interpolar(transform.position,_position,tiempoAnimacion,position=>transform.position=position));
     }
 
     public void RestartPelota(){

@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 
 namespace Futbol {
@@ -20,16 +19,7 @@ public class Portero : MonoBehaviour
         Animator animator=GetComponent<Animator>();
         animator.SetInteger("posicion",_index);
         animator.SetBool("parada",!_isCorrect);
-        StartCoroutine(Estirada(_position));
-    }
-
-    IEnumerator Estirada(Vector3 _position){
-        Vector3 from=transform.position;
-        for(float t=0;t<tiempoEstirada;t+=Time.deltaTime){
-            transform.position=Vector3.Lerp(from,_position,t/tiempoEstirada);
-            yield return null;
-        }
-        transform.position=_position;
+        StartCoroutine(Animacion.Interpolar(transform.position,_position,tiempoEstirada,position=>transform.position=position));
     }
 
     public void ResetPorteroAnimation(){

@@ -39,12 +39,7 @@ public class Transition : MonoBehaviour
     }
 
     IEnumerator Escalar(Vector3 _escala){
-        Vector3 from=transform.localScale;
-        for(float t=0;t<tiempo;t+=Time.deltaTime){
-            transform.localScale=Vector3.Lerp(from,_escala,t/tiempo);
-            yield return null;
-        }
-        transform.localScale=_escala;
+        return Animacion.Interpolar(transform.localScale,_escala,tiempo,escala=>transform.localScale=escala);
     }
 }
 }

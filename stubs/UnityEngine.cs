@@ -32,7 +32,7 @@ namespace UnityEngine
 
         public static void DestroyImmediate(Object obj)
         {
-            GameObject go = obj as GameObject ?? (obj as Component).gameObject;
+            var go = (GameObject)obj;
             go.transform.parent?.children.Remove(go.transform);
             go.Destroy();
         }
