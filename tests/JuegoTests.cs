@@ -76,14 +76,15 @@ public class BonusTests
     public void ElDisparoSumaLosPuntosDelObjetivoBajoLaMirilla(){
         Tester(26);//B5: cuatro circulos fijos, el ultimo de 30
         Transform objetivo=Objetivos.Cast<Transform>().Last();
-        var salida=new StringWriter();
         Disparar(objetivo.position);
         Assert.Equal("30",Texto("Puntos"));
         Assert.True(objetivo.GetComponent<Bonus>().puntosTMP.gameObject.activeSelf);
 
+        TextWriter consola=System.Console.Out;
+        var salida=new StringWriter();
         System.Console.SetOut(salida);
         Engine.DrawGizmos();
-        System.Console.SetOut(new StreamWriter(System.Console.OpenStandardOutput()){AutoFlush=true});
+        System.Console.SetOut(consola);
         Assert.Contains("Gizmos.DrawSphere",salida.ToString());
         Assert.Contains(Color.green.ToString(),salida.ToString());
     }
