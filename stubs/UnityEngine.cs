@@ -221,7 +221,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => Engine.FrameTime;
-        public static float time => (float)Engine.time;
     }
 
     // The player loop and the scene list: what Unity does around the game's scripts, driven by the host.
