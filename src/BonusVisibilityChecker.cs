@@ -89,7 +89,7 @@ public class BonusVisibilityChecker
 
                                 if (hit)
                                 {
-                                    return true;
+                                    break;
                                 }
 
                             

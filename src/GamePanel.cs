@@ -90,7 +90,7 @@ public void ConfigButtonAnswers(){
         int answersIndex=0;
         foreach (var button in buttonAnswers)
         {
-            answersIndex++;
+            if(buttonAnswers.IndexOf(button)!=correctIndex){answersIndex++;}
            
             if(answersIndex>=pregunta.options.Count){return;}//si llegamos al finan de la lista de preguntas salimos
             text=pregunta.options[answersIndex].text;

@@ -92,7 +92,7 @@ public class MainSceneController : MonoBehaviour
 
          switch(_pantallaBonus){
             case 1:
-                GameController.pantallaBonus=GameController.PantallaBonus.A5;
+                GameController.pantallaBonus=GameController.PantallaBonus.A1;
             break;
             case 2:
                 GameController.pantallaBonus=GameController.PantallaBonus.B1;

@@ -51,6 +51,13 @@ public class TurnoTests
         Assert.False(Escenas.Click("Respuesta0"));
         Engine.Run(2f);
         Assert.True(Escenas.Click("Respuesta0"));
+
+        //con tantas opciones como botones, cada vuelta las reparte todas y deja una sola correcta
+        for(int i=0;i<20;i++){
+            Panel.ConfigPlayerOptions();
+            Assert.Equal(new[]{"10","11","9"},Panel.buttonAnswers.Select(b=>b.GetComponentInChildren<TMPro.TextMeshProUGUI>().text).OrderBy(t=>t));
+            Assert.Single(Panel.buttonAnswers,b=>b.IsCorrect());
+        }
     }
 
     [Fact]
@@ -94,6 +101,15 @@ public class BonusTests
         Tester(26);
         Disparar(new Vector3(0,3,0));
         Assert.Equal(0f,Marcador.puntos);
+
+        Tester(26);//un obstaculo tapa el ultimo objetivo
+        Transform objetivo=Objetivos.Cast<Transform>().Last();
+        GameObject muro=new GameObject("Muro");
+        muro.layer=LayerMask.NameToLayer("Obstruction");
+        muro.transform.position=objetivo.position;
+        muro.AddComponent<BoxCollider2D>().size=new Vector2(2,2);
+        Disparar(objetivo.position);
+        Assert.Equal(0f,Marcador.puntos);
     }
 
     [Fact]
@@ -123,10 +139,13 @@ public class BonusTests
 
     [Fact]
     public void LasCuarentaYOchoPantallasColocanSusObjetivos(){
+        var cargadas=new System.Collections.Generic.HashSet<GameController.PantallaBonus>();
         for(int pantalla=1;pantalla<=48;pantalla++){
             Tester(pantalla);
             Assert.NotEmpty(Objetivos.Cast<Transform>());
+            cargadas.Add(GameController.pantallaBonus);
         }
+        Assert.Equal(48,cargadas.Count);
     }
 }
 
