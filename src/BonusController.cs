@@ -72,13 +72,13 @@ namespace Futbol
                         for (int i = 0; i < positions_B1.Count; i++)
                         {
                             instance = Instantiate(bonusCircle, this.transform);
-                            float _rotList = 2;
+                            float _rot = 2;
 
                             if (i < 3)
                             {
                                 listaPos = new List<Transform> { positions_B1[i], positions_B1[i + 1] };
                                 i++;
-                                instance.Config(listaPos, _rotList, positions_B1[i].localScale);
+                                instance.Config(listaPos, _rot, positions_B1[i].localScale);
                             }
                             else
                                 instance.Config(positions_B1[i], positions_B1[i].localScale);
@@ -100,13 +100,13 @@ namespace Futbol
                         for (int i = 0; i < positions_C1.Count; i++)
                         {
                             instance = Instantiate(bonusCircle, this.transform);
-                            float _rotCir = 2;
+                            float _rot = 2;
 
                             if (i < 7)
                             {
                                 listaPos = new List<Transform> { positions_C1[i], positions_C1[i + 1] };
                                 i++;
-                                instance.Config(listaPos, _rotCir, positions_C1[i].localScale);
+                                instance.Config(listaPos, _rot, positions_C1[i].localScale);
                             }
                             else
                                 instance.Config(positions_C1[i], positions_C1[i].localScale);
@@ -130,12 +130,12 @@ namespace Futbol
                         for (int i = 0; i < positions_D1.Count; i++)
                         {
                             instance = Instantiate(bonusCircle, this.transform);
-                            float _rotSqr = i < 4 ? 1.5f : 2;
+                            float _rot = i < 4 ? 1.5f : 2;
                             if (i < 7)
                             {
                                 listaPos = new List<Transform> { positions_D1[i], positions_D1[i + 1] };
                                 i++;
-                                instance.Config(listaPos, _rotSqr, positions_D1[i].localScale);
+                                instance.Config(listaPos, _rot, positions_D1[i].localScale);
                             }
                             else
                                 instance.Config(positions_D1[i], positions_D1[i].localScale);
@@ -159,13 +159,13 @@ namespace Futbol
                         for (int i = 0; i < positions_E1.Count; i++)
                         {
                             instance = Instantiate(bonusCircle, this.transform);
-                            float _rotCir = 2;
+                            float _rot = 2;
 
                             if (i < 7)
                             {
                                 listaPos = new List<Transform> { positions_E1[i], positions_E1[i + 1] };
                                 i++;
-                                instance.Config(listaPos, _rotCir, positions_E1[i].localScale);
+                                instance.Config(listaPos, _rot, positions_E1[i].localScale);
                             }
                             else
                                 instance.Config(positions_E1[i], positions_E1[i].localScale);
@@ -186,13 +186,13 @@ namespace Futbol
                         for (int i = 0; i < positions_F1.Count; i++)
                         {
                             instance = Instantiate(bonusCircle, this.transform);
-                            float _rotCir = 1;
+                            float _rot = 1;
 
                             if (i < 3)
                             {
                                 listaPos = new List<Transform> { positions_F1[i], positions_F1[i + 1] };
                                 i++;
-                                instance.Config(listaPos, _rotCir, positions_F1[i].localScale);
+                                instance.Config(listaPos, _rot, positions_F1[i].localScale);
                             }
                             else
                                 instance.Config(positions_F1[i], positions_F1[i].localScale);
@@ -241,13 +241,13 @@ namespace Futbol
                             else
                                 instance = Instantiate(bonusSquare, this.transform);
 
-                            float _rotSqr = 2;
+                            float _rot = 2;
 
                             if (i < 8)
                             {
                                 listaPos = new List<Transform> { positions_B2[i], positions_B2[i + 1], positions_B2[i + 2], positions_B2[i + 3] };
                                 i += 3;
-                                instance.Config(listaPos, _rotSqr, positions_B2[i].localScale);
+                                instance.Config(listaPos, _rot, positions_B2[i].localScale);
                             }
                             else
                                 instance.Config(positions_B2[i], positions_B2[i].localScale);
@@ -275,13 +275,13 @@ namespace Futbol
                             else
                                 instance = Instantiate(bonusSquare, this.transform);
 
-                            float _rotSqr = 2;
+                            float _rot = 2;
 
                             if (i < 3)
                             {
                                 listaPos = new List<Transform> { positions_C2[i], positions_C2[i + 1] };
                                 i++;
-                                instance.Config(listaPos, _rotSqr, positions_C2[i].localScale);
+                                instance.Config(listaPos, _rot, positions_C2[i].localScale);
                             }
                             else
                                 instance.Config(positions_C2[i], positions_C2[i].localScale);
@@ -343,13 +343,13 @@ namespace Futbol
                             else
                                 instance = Instantiate(bonusSquare, this.transform);
 
-                            float _rotSqr = 1;
+                            float _rot = 1;
 
                             if (i >= 4)
                             {
                                 listaPos = new List<Transform> { positions_E2[i], positions_E2[i + 1], positions_E2[i + 2], positions_E2[i + 3] };
                                 i += 3;
-                                instance.Config(listaPos, _rotSqr, positions_E2[i].localScale);
+                                instance.Config(listaPos, _rot, positions_E2[i].localScale);
                             }
                             else
                                 instance.Config(positions_E2[i], positions_E2[i].localScale);
@@ -377,13 +377,13 @@ namespace Futbol
                             else
                                 instance = Instantiate(barreraVentana, this.transform);
 
-                            float _rotCir = 2;
+                            float _rot = 2;
 
                             if (i < 2)
                             {
                                 listaPos = new List<Transform> { positions_F2[i], positions_F2[i + 1] };
                                 i++;
-                                instance.Config(listaPos, _rotCir, positions_F2[i].localScale);
+                                instance.Config(listaPos, _rot, positions_F2[i].localScale);
                             }
                             else
                                 instance.Config(positions_F2[i], positions_F2[i].localScale);
