@@ -62,10 +62,10 @@ public void SetGamePanel(GamePanel _gamePanel){
          
         GetComponent<Button>().onClick.AddListener(() =>  EnableButton(false));
         GetComponent<Button>().onClick.AddListener(() =>  gamePanel.ExecutePlayTurnPregunta(indexOnList));//setGameEvent
-        GetComponent<Button>().onClick.AddListener(() =>  ChangeColoroOnClick(0.5f));
+        GetComponent<Button>().onClick.AddListener(() =>  ChangeColorOnClick(0.5f));
     }
 
-    private void ChangeColoroOnClick(float _wait){
+    private void ChangeColorOnClick(float _wait){
         StartCoroutine(ChangeColor(_wait));
     }
 
