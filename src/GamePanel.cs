@@ -109,7 +109,7 @@ public void ConfigButtonAnswers(){
 
        bool isCorrect=buttonAnswers[_indexButtonAnswer].IsCorrect();
         
-       Vector3 portadaPositionToMove=buttonAnswers[_indexButtonAnswer].transform.position;
+       Vector3 porteroPositionToMove=buttonAnswers[_indexButtonAnswer].transform.position;
        Vector3 ballPositionToMove=buttonAnswers[correctIndex].GetBallPositionToMove();
 
        StartCoroutine(puntuation.IncGoal(isCorrect,mirilla.GetPositionMirilla(),0.5f));
@@ -118,7 +118,7 @@ public void ConfigButtonAnswers(){
         }
        
         pelota.AnimeBall(ballPositionToMove,isCorrect);
-        portero.AnimePortero(_indexButtonAnswer,isCorrect,portadaPositionToMove); 
+        portero.AnimePortero(_indexButtonAnswer,isCorrect,porteroPositionToMove); 
         
        StartCoroutine(WaitToChangeTurn(3f,isCorrect));
        
