@@ -16,7 +16,7 @@ public class MainSceneController : MonoBehaviour
  
     public Transition transition;
 
-    private int sceneToLoad=1;
+    private int levelToLoad=1;
 
     private void Start() {
         transition.FirstTimeTransition();
@@ -25,13 +25,13 @@ public class MainSceneController : MonoBehaviour
     public void ShowInfoLevel(int level){
        
         GameController.testerBonus=false;
-        sceneToLoad=level;
+        levelToLoad=level;
         SetStars(level);
     }
 
 
     private void SetStars(int level){
-        sceneToLoad=level;
+        levelToLoad=level;
         if(level==1){
             ShowStars(stars1,4.5f);
         }
@@ -250,7 +250,7 @@ public class MainSceneController : MonoBehaviour
     }
 
     private IEnumerator LoadSceneCoroutine(){
-        GameController.levelLoaded=sceneToLoad;
+        GameController.levelLoaded=levelToLoad;
         transition.TransitionToBig();
         yield return new WaitForSeconds(1f);
         SceneManager.LoadScene("Futbol Scene");
