@@ -39,7 +39,7 @@ public class GamePanel : MonoBehaviour
 
 public void ConfigButtonAnswers(){
          buttonAnswers=new List<ButtonActions>();
-        foreach (Transform button in answerBtnsContainer.transform)
+        foreach (Transform button in answerBtnsContainer)
         {
             ButtonActions buttonAns;
             if(buttonAns=button.GetComponent<ButtonActions>()){
@@ -84,7 +84,7 @@ public void ConfigButtonAnswers(){
     public void ConfigPlayerOptions(){//position
         string text=pregunta.options[0].text;
         correctIndex=UnityEngine.Random.Range(0,buttonAnswers.Count);
-        buttonAnswers[correctIndex].GetComponent<ButtonActions>().SetPregunta(text,correctIndex,true);
+        buttonAnswers[correctIndex].SetPregunta(text,correctIndex,true);
 
         Debug.Log(text);
         int answersIndex=0;
@@ -221,8 +221,7 @@ public void ConfigButtonAnswers(){
         timer.StopTimer();
         pelota.DisablePelota();
         float bonus=mirilla.GetBonus();
-        List<GameObject> bonusTMPs=new List<GameObject>();
-        bonusTMPs=mirilla.GetBonusTMPs();
+        List<GameObject> bonusTMPs=mirilla.GetBonusTMPs();
 
        bonusController.StopBonusActions();
        
